@@ -79,6 +79,12 @@ namespace SYNEVEL.FileUtility
             return false;
         }
 
+        public override int GetHashCode()
+        {
+            // Built from the fields that Equals compares, so equal watches hash alike.
+            return HashCode.Combine(Classroom, Dest, Path);
+        }
+
         public int Count
         {
             get

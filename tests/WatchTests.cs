@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Xunit;
 
@@ -53,6 +54,7 @@ namespace SYNEVEL.FileUtility.Tests
             Assert.False(watch.Equals(new Watch("room", "other", "path")));
             Assert.False(watch.Equals(new DerivedWatch()));
             Assert.False(watch.Equals(null));
+            Assert.Contains(new Watch("room", "dest", "path"), new HashSet<Watch> { watch });
         }
 
         [Fact]
