@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Runtime.InteropServices;
 
 namespace SYNEVEL.FileUtility
 {
@@ -59,7 +58,6 @@ namespace SYNEVEL.FileUtility
             } 
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public override bool Equals(object o)
         {
             // Only an exact Watch matches, so instances of derived types never compare equal.
@@ -94,7 +92,7 @@ namespace SYNEVEL.FileUtility
         }
 
         #region IDisposable Members
-        protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose(bool A_0)
         {
             // There is no unmanaged state, so the finalizer path (false) does nothing.
             if (A_0)
