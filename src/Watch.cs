@@ -92,10 +92,10 @@ namespace SYNEVEL.FileUtility
         }
 
         #region IDisposable Members
-        protected virtual void Dispose(bool A_0)
+        protected virtual void Dispose(bool a_Disposing)
         {
             // There is no unmanaged state, so the finalizer path (false) does nothing.
-            if (A_0)
+            if (a_Disposing)
             {
                 Cleanup();
                 return;
